@@ -139,7 +139,7 @@ public class GamePlayManager : MonoBehaviour {
 
 		AdsManager.Instance.showBanner();
 		AdsManager.Instance.showNativeAds ("large");
-		AdsManager.Instance.showUnityHeyzap();
+		AdsManager.Instance.showHeyzapUnity();
 		Time.timeScale = 0;
 	}
 

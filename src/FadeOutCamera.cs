@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FadeOutCamera : MonoBehaviour {
+
+	public static float alpha;
+}
