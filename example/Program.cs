@@ -17,7 +17,7 @@ public static class Program {
 		return Show (name, true).AddComponent<Text> ();
 	}
 
-	static GameObject Find (string name) {
+	public static GameObject Find (string name) {
 		return Engine.objects.First (o => o.name == name);
 	}
 
@@ -92,9 +92,10 @@ public static class Program {
 		Build (args.Length > 0 ? args[0] : "level1");
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
-			if (line.Trim () == "")
+			line = line.Trim ();
+			if (line == "")
 				continue;
-			Play (line.Trim ());
+			Play (line);
 			Timer timer = Engine.objects.Select (o => o.GetComponent<Timer> ()).FirstOrDefault (t => t != null);
 			Console.WriteLine (Application.loadedLevelName + " timeScale " + Time.timeScale + " volume " + AudioListener.volume
 				+ (timer == null ? "" : " timer " + timer.mins.text + ":" + timer.secs.text + ":" + timer.MilliSecs.text)

@@ -17,16 +17,12 @@ public class GameTests {
 			Program.Play (line);
 	}
 
-	static GameObject Find (string name) {
-		return Engine.objects.First (o => o.name == name);
-	}
-
 	static bool Shown (string name) {
-		return Find (name).activeInHierarchy;
+		return Program.Find (name).activeInHierarchy;
 	}
 
 	static string Clock () {
-		return Find ("mins").GetComponent<Text> ().text + " " + Find ("secs").GetComponent<Text> ().text + " " + Find ("MilliSecs").GetComponent<Text> ().text;
+		return Program.Find ("mins").GetComponent<Text> ().text + " " + Program.Find ("secs").GetComponent<Text> ().text + " " + Program.Find ("MilliSecs").GetComponent<Text> ().text;
 	}
 
 	[Fact]
@@ -93,7 +89,7 @@ public class GameTests {
 	public void ObstacleCrashesOnlyTheTrain () {
 		Program.Build ("level1");
 		FadeOutCamera.alpha = 1;
-		Find ("Obstacle").SendMessage ("OnTriggerEnter", new GameObject ("Rock").AddComponent<Collider> ());
+		Program.Find ("Obstacle").SendMessage ("OnTriggerEnter", new GameObject ("Rock").AddComponent<Collider> ());
 		Assert.False (Shown ("crashImage"));
 		Assert.Equal (1, Time.timeScale);
 		Play ("train Obstacle");
