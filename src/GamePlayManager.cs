@@ -120,6 +120,10 @@ public class GamePlayManager : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt("level5",1);
 		}
+		else if(Application.loadedLevelName == "level5")
+		{
+			PlayerPrefs.SetInt("level6",1);
+		}
 		else if(Application.loadedLevelName == "level6")
 		{
 			PlayerPrefs.SetInt("level7",1);
@@ -161,6 +165,7 @@ public class GamePlayManager : MonoBehaviour {
 
 	public void Home()
 	{
+		AudioListener.volume = 1;
 		Application.LoadLevel("MainMenu");
 
 	}
@@ -178,6 +183,7 @@ public class GamePlayManager : MonoBehaviour {
 
 	public void PlayNextLevel()
 	{
+		AudioListener.volume = 1;
 		Application.LoadLevel("levelSelection");
 	}
 

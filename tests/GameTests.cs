@@ -68,9 +68,11 @@ public class GameTests {
 		Play ("wait 58.5", "train Destination", "wait 2");
 		Assert.False (Shown ("levelCompletePanel"));
 
-		Program.Build ("level2");
+		Program.Build ("level5");
 		Play ("set Level1Select 5", "train Destination");
 		Assert.Equal (1, PlayerPrefs.GetInt ("PassengerModeCompleted"));
+		Play ("wait 2");
+		Assert.Equal (1, PlayerPrefs.GetInt ("level6"));
 	}
 
 	[Fact]
@@ -122,12 +124,14 @@ public class GameTests {
 		Play ("levelDescriptionOK");
 		Assert.False (Shown ("levelDescriptionPanel"));
 		Assert.True (Shown ("gamePlayCanvas"));
-		Play ("Home");
+		Play ("Pause", "Home");
 		Assert.Equal ("MainMenu", Application.loadedLevelName);
+		Assert.Equal (1, AudioListener.volume);
 
 		Program.Build ("level1");
-		Play ("PlayNextLevel");
+		Play ("train Destination", "wait 2", "PlayNextLevel");
 		Assert.Equal ("levelSelection", Application.loadedLevelName);
+		Assert.Equal (1, AudioListener.volume);
 
 		Program.Build ("level2");
 		Play ("wait 1", "Pause", "Reload");
