@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class Timer : MonoBehaviour {
 
 	private float elapsed;		
-	private float t;			
+	private float startTime;			
 	public float gameTime;
     public float RemainingTime;
 	public Text mins;
@@ -15,11 +15,11 @@ public class Timer : MonoBehaviour {
     public GameObject gameManager;
 
 	void Start() {
-		t = Time.time;
+		startTime = Time.time;
 	}
 
 	void LateUpdate () {
-			elapsed = Time.time - t;
+			elapsed = Time.time - startTime;
 
 			RemainingTime = gameTime - elapsed;
 
@@ -28,18 +28,18 @@ public class Timer : MonoBehaviour {
 				RemainingTime = 0;
 			}
 
-			int mins1 = Mathf.FloorToInt(RemainingTime / 60);
+			int minutes = Mathf.FloorToInt(RemainingTime / 60);
 
-			int secs1 = Mathf.FloorToInt(RemainingTime - mins1 * 60);
+			int seconds = Mathf.FloorToInt(RemainingTime - minutes * 60);
 			// Example: 75.37 s gives 1 min, 15 s and 7537 - 1500 = 6037; the % 100 below leaves
 			// 37.
-			int milliSecs1 = Mathf.FloorToInt(RemainingTime * 100);
-			milliSecs1 = milliSecs1 - (secs1 * 100);
+			int hundredths = Mathf.FloorToInt(RemainingTime * 100);
+			hundredths = hundredths - (seconds * 100);
 
 	
-			mins.text = string.Format("{00:00}", mins1);
-			secs.text = string.Format("{00:00}", secs1);
-			MilliSecs.text = string.Format("{00:00}", milliSecs1 % 100);
+			mins.text = string.Format("{00:00}", minutes);
+			secs.text = string.Format("{00:00}", seconds);
+			MilliSecs.text = string.Format("{00:00}", hundredths % 100);
 
 			// Checked every frame once time is out; the level fails only if it is not already won.
 			if (RemainingTime <= 0) {
